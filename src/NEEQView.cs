@@ -97,7 +97,7 @@ namespace O.Menu.Trade.NEEQ
         {
             if (args == null)
                 return;
-            var stkInfo = GlobalContext.GContext.Get<IClientCacheReader>().NeeqStock.GetPK(args.ReportCode, args.MarketNo, false);
+            var stkInfo = GContext.Get<IClientCacheReader>().NeeqStock.GetPK(args.ReportCode, args.MarketNo, false);
             pnlNeeqQuotation.BeginSubscribe(args.ReportCode, args.MarketNo, null);
            // Only 'T' and 'M' are handled. For any other mode the tab set and the selection stay
            // as they were, and focus is still moved below. stkInfo is used without a null check,
