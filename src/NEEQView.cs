@@ -297,6 +297,8 @@ namespace O.Menu.Trade.NEEQ
         public void RefreshData()
         {
             pnlNeeqPand.RefreshData();
+            if (_neeqEntrustPanel != null)
+                _neeqEntrustPanel.RefreshData();
             if (_neeqDealPanel != null)
                 _neeqDealPanel.RefreshData();
             neeqPositionView.RefreshData();
