@@ -55,7 +55,7 @@ namespace O.EquityCommon
             RowHeadersVisible = false,
             SelectionMode = DataGridViewSelectionMode.FullRowSelect
         };
-        public readonly Button CancelAdviseButton = new Button { Text = "撤销", Dock = DockStyle.Bottom };
+        public readonly Button CancelAdviseButton = new Button { Text = "撤销", Dock = DockStyle.Bottom, AutoSize = true, BackColor = SystemColors.Control };
         private AsyncContext refreshing;
 
         public event Action<List<SingleAdviseViewModel>> AdviseCancel;

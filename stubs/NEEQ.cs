@@ -133,7 +133,7 @@ namespace O.BizControl.NEEQ
         public readonly TextBox AgreeNoBox = new TextBox();
         public readonly TextBox PriceBox = new TextBox();
         public readonly TextBox AmountBox = new TextBox();
-        public readonly Button OrderButton = new Button { Text = "下单" };
+        public readonly Button OrderButton = new Button { Text = "下单", AutoSize = true };
         public readonly Label MessageLabel = new Label { AutoSize = true };
 
         public NEEQOrderPanel()
