@@ -47,14 +47,7 @@ namespace O.EquityCommon
     /// <summary>The advices; the cancel button hands the selected ones on and then refreshes.</summary>
     public class SingleAdvisePanel : UserControl
     {
-        public readonly DataGridView Grid = new DataGridView
-        {
-            Dock = DockStyle.Fill,
-            ReadOnly = true,
-            AllowUserToAddRows = false,
-            RowHeadersVisible = false,
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect
-        };
+        public readonly DataGridView Grid = O.BizControl.NEEQ.NEEQGridPanel.CreateGrid();
         public readonly Button CancelAdviseButton = new Button { Text = "撤销", Dock = DockStyle.Bottom, AutoSize = true, BackColor = SystemColors.Control };
         private AsyncContext refreshing;
 

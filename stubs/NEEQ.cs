@@ -300,7 +300,10 @@ namespace O.BizControl.NEEQ
     /// <summary>A grid docked in the panel.</summary>
     public class NEEQGridPanel : UserControl
     {
-        public readonly DataGridView Grid = new DataGridView
+        public readonly DataGridView Grid = CreateGrid();
+
+        /// <summary>A read-only grid that fills its parent and selects whole rows.</summary>
+        public static DataGridView CreateGrid() => new DataGridView
         {
             Dock = DockStyle.Fill,
             ReadOnly = true,
