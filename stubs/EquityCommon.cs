@@ -102,7 +102,7 @@ namespace O.EquityCommon
     {
         public readonly DataGridView Grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false };
         public readonly Label CountLine = new Label { Dock = DockStyle.Bottom };
-        private readonly Button closeButton = new Button { Dock = DockStyle.Bottom };
+        private readonly Button closeButton = new Button { Dock = DockStyle.Bottom, AutoSize = true };
         private readonly int count;
 
         public event Action<object, CustomColumnDisplayTextEventArgs> GridCustomDisplayTextEvent;

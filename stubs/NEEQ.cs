@@ -226,7 +226,10 @@ namespace O.BizControl.NEEQ
             char status = BackOffice.Current.PlaceOrder(order, out string reason);
             MessageLabel.Text = reason ?? "委托已受理，委托号 " + order.EntrustNo;
             if (status == '1')
+            {
                 GContext.Get<IClientCacheReader>().NeeqEntrust.RefreshFromServer();
+                RaiseCanUse();
+            }
             OrderSuccess?.Invoke(this, status);
         }
 

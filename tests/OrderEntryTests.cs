@@ -160,6 +160,7 @@ public class OrderEntryTests
             order.OrderButton.PerformClick();
             Assert.Equal("委托已受理，委托号 4", order.MessageLabel.Text);
             Assert.Equal(489700m, fund.Available);
+            Assert.Equal("可用资金 489,700.00", view.Find<NEEQQuotationPanel>().CanUseLabel.Text);
             Assert.All(view.FindAll<NEEQEntrustPanel>(), list => Assert.Contains(list.Grid.Rows<Entrust>(), e => e.EntrustNo == 4));
 
             order.AssetBox.SelectedIndex = 2;
