@@ -206,7 +206,7 @@ namespace O.Menu.Trade.NEEQ
             {
                 // The orders panel is built on the first visit to its tab and then kept, so its
                 // query starts only when the tab is opened. Until then the field is null, which is
-                // why OrderSuccess checks it.
+                // why OrderSuccess and RefreshData check it.
                 if (_neeqEntrustPanel == null)
                 {
                     try
