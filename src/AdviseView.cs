@@ -327,7 +327,7 @@ namespace O.Menu.Trade.NEEQ
 						_pendingPanel.IsShowInsNo = false;
 						_pendingPanel.IsShowPendingField = true;
 						_pendingPanel.Margin = new System.Windows.Forms.Padding(0);
-						_pendingPanel.MarketNo = ((byte)(10));
+						_pendingPanel.MarketNo = 10;
 						_pendingPanel.MenuIdList = "";
 						_pendingPanel.Mode = O.BizControl.NEEQ.TradeMode.Advise;
 						_pendingPanel.Name = "_pendingPanel";
@@ -369,7 +369,7 @@ namespace O.Menu.Trade.NEEQ
 						_entrustPanel.IsShowPendingField = false;
 						_entrustPanel.IsShowSumPnl = false;
 						_entrustPanel.Margin = new System.Windows.Forms.Padding(0, 6, 0, 6);
-						_entrustPanel.MarketNo = ((byte)(10));
+						_entrustPanel.MarketNo = 10;
 						_entrustPanel.MenuIdList = "";
 						_entrustPanel.Mode = O.BizControl.NEEQ.TradeMode.Advise;
 						_entrustPanel.Name = "_entrustPanel";
@@ -407,7 +407,7 @@ namespace O.Menu.Trade.NEEQ
 						_dealPanel.IsDrawHeaderLine2 = false;
 						_dealPanel.IsShowSumPnl = true;
 						_dealPanel.Margin = new System.Windows.Forms.Padding(0);
-						_dealPanel.MarketNo = ((byte)(10));
+						_dealPanel.MarketNo = 10;
 						_dealPanel.MenuIdList = "";
 						_dealPanel.Name = "_dealPanel";
 						_dealPanel.ReportCode = "";
