@@ -36,18 +36,18 @@ namespace O.Menu.Trade.NEEQ
             this.adviseView = new AdviseView();
             base.SuspendLayout();
             this.adviseView.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.adviseView.Font = new System.Drawing.Font(StringTable.Get(0), 10f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0x86);
+            this.adviseView.Font = new System.Drawing.Font(StringTable.Get(0), 10f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.adviseView.Location = new System.Drawing.Point(0, 0);
             this.adviseView.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.adviseView.Name = StringTable.Get(14);
-            this.adviseView.Size = new System.Drawing.Size(0x47f, 0x20d);
+            this.adviseView.Size = new System.Drawing.Size(1151, 525);
             this.adviseView.TabIndex = 1;
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             base.Controls.Add(this.adviseView);
             base.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             base.Name = StringTable.Get(14);
-            base.Size = new System.Drawing.Size(0x47f, 0x20d);
+            base.Size = new System.Drawing.Size(1151, 525);
             base.ResumeLayout(false);
         }
 

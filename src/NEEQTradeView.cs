@@ -38,17 +38,17 @@ namespace O.Menu.Trade.NEEQ
             this.neeqView1 = new NEEQView();
             base.SuspendLayout();
             this.neeqView1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.neeqView1.Font = new System.Drawing.Font(StringTable.Get(0), 10f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0x86);
+            this.neeqView1.Font = new System.Drawing.Font(StringTable.Get(0), 10f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.neeqView1.Location = new System.Drawing.Point(0, 0);
             this.neeqView1.Name = StringTable.Get(0x2e);
-            this.neeqView1.Size = new System.Drawing.Size(0x444, 0x241);
+            this.neeqView1.Size = new System.Drawing.Size(1092, 577);
             this.neeqView1.TabIndex = 0;
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             base.Controls.Add(this.neeqView1);
             base.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             base.Name = StringTable.Get(0x42);
-            base.Size = new System.Drawing.Size(0x444, 0x241);
+            base.Size = new System.Drawing.Size(1092, 577);
             base.ResumeLayout(false);
         }
 
