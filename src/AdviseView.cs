@@ -246,21 +246,21 @@ namespace O.Menu.Trade.NEEQ
 					RetAdvCancel ret = rc.Find(x => x.AdviceId == viewModel.AdviseStockCache.AdviseId);
 					if (ret != null)
 					{
-						SingleAdviseRetCancel config = new SingleAdviseRetCancel();
-						config.ErrorInfo = ret.ErrorMsg;
-						config.ErrorNo = ret.ErrorNo;
-						config.Id = viewModel.AdviseId;
+						SingleAdviseRetCancel item = new SingleAdviseRetCancel();
+						item.ErrorInfo = ret.ErrorMsg;
+						item.ErrorNo = ret.ErrorNo;
+						item.Id = viewModel.AdviseId;
 
-						config.ReportCode = viewModel.ReportCode;
-						config.StockName = viewModel.StockName;
-						config.EntrustDirection = viewModel.Direction;
-						config.AdviseAmount = viewModel.AdviseAmount;
-						config.AdvisePrice = viewModel.AdvisePrice;
+						item.ReportCode = viewModel.ReportCode;
+						item.StockName = viewModel.StockName;
+						item.EntrustDirection = viewModel.Direction;
+						item.AdviseAmount = viewModel.AdviseAmount;
+						item.AdvisePrice = viewModel.AdvisePrice;
 
-						config.FundId = viewModel.AdviseStockCache.FundId;
-						config.AssetId = viewModel.AdviseStockCache.AssetId;
-						config.ComboId = viewModel.AdviseStockCache.CombiId;
-						result.Add(config);
+						item.FundId = viewModel.AdviseStockCache.FundId;
+						item.AssetId = viewModel.AdviseStockCache.AssetId;
+						item.ComboId = viewModel.AdviseStockCache.CombiId;
+						result.Add(item);
 					}
 				}
 				EntrustOrInsResult<SingleAdviseRetCancel> advView = new EntrustOrInsResult<SingleAdviseRetCancel>(result, "撤销成功", false);
@@ -268,7 +268,7 @@ namespace O.Menu.Trade.NEEQ
 				advView.Noun = "撤销";
 				advView.Unit = "条申请";
 
-				advView.GridCustomDisplayTextEvent += new Action<object, CustomColumnDisplayTextEventArgs>(gvReslut_CustomColumnDisplayText);
+				advView.GridCustomDisplayTextEvent += new Action<object, CustomColumnDisplayTextEventArgs>(gvResult_CustomColumnDisplayText);
 				// ShowDialog does not dispose a modal form, so the dialog is disposed once it
 				// closes.
 				advView.ShowDialog(this.FindForm());
@@ -276,7 +276,7 @@ namespace O.Menu.Trade.NEEQ
 			}
 		}
 
-		private void gvReslut_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
+		private void gvResult_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
 		{
 			// The value is shown as given with a percent sign, not scaled. For example, 12.5
 			// becomes "12.5%".
