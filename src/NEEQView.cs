@@ -148,7 +148,7 @@ namespace O.Menu.Trade.NEEQ
             pnlNeeqOrder.ClickQuotationSetPrice(Sender, args);
         }
 
-        void DoubleClickOfPostion(object sender, ISpotPositionCache args)
+        void DoubleClickOfPosition(object sender, ISpotPositionCache args)
         {
             if (args == null)
             {
@@ -400,7 +400,7 @@ namespace O.Menu.Trade.NEEQ
             this.neeqPositionView.RefreshInerval = 1000;
             this.neeqPositionView.Size = new System.Drawing.Size(1071, 262);
             this.neeqPositionView.TabIndex = 2;
-            this.neeqPositionView.PositionDoubleClick += new NEEQPositionPanel.DoubleClickEventHandler(DoubleClickOfPostion);
+            this.neeqPositionView.PositionDoubleClick += new NEEQPositionPanel.DoubleClickEventHandler(DoubleClickOfPosition);
             // 
             // pnlOrder
             // 
